@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace PrinoVex.SkypeBackup
+{
+    public partial class FrmSplash : Form
+    {
+    }
+}
