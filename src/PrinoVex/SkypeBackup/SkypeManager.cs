@@ -66,11 +66,11 @@ namespace PrinoVex.SkypeBackup
             }
             string connectionString = "Data Source=" + text + ";Version=3;";
             string cmdText = "SELECT id,convo_id,from_dispname,dialog_partner,timestamp, body_xml FROM Messages WHERE body_xml IS NOT NULL ORDER BY timestamp DESC";
-            DataTable errorTable = new DataTable();
-            errorTable.Columns.Add("From", typeof(string));
-            errorTable.Columns.Add("To", typeof(string));
-            errorTable.Columns.Add("ChatText", typeof(string));
-            errorTable.Columns.Add("TimeStamp", typeof(DateTime));
+            DataTable chatTable = new DataTable();
+            chatTable.Columns.Add("From", typeof(string));
+            chatTable.Columns.Add("To", typeof(string));
+            chatTable.Columns.Add("ChatText", typeof(string));
+            chatTable.Columns.Add("TimeStamp", typeof(DateTime));
             using (SQLiteConnection conn = new SQLiteConnection(connectionString))
             {
                 conn.Open();
@@ -80,10 +80,10 @@ namespace PrinoVex.SkypeBackup
                     {
                         while (reader.Read())
                         {
-                            string canvasdata = "";
+                            string bodyXml = "";
                             try
                             {
-                                canvasdata = CleanCSV(reader.GetString(5));
+                                bodyXml = CleanCSV(reader.GetString(5));
                             }
                             catch (Exception)
                             {
@@ -91,10 +91,10 @@ namespace PrinoVex.SkypeBackup
                             }
                             DateTime dateTime = UnixTimeStampToDateTimeMilliseconds(reader.GetInt32(4));
                             string senderUsername = reader.GetString(2);
-                            string receiverPhone = "";
+                            string receiverUsername = "";
                             try
                             {
-                                receiverPhone = reader.GetString(3);
+                                receiverUsername = reader.GetString(3);
                             }
                             catch (Exception)
                             {
@@ -102,49 +102,49 @@ namespace PrinoVex.SkypeBackup
                             XDocument xDocument = null;
                             try
                             {
-                                xDocument = XDocument.Parse(canvasdata);
+                                xDocument = XDocument.Parse(bodyXml);
                             }
                             catch (Exception)
                             {
                             }
                             if (xDocument != null)
                             {
-                                if (canvasdata.Contains("<ss type="))
+                                if (bodyXml.Contains("<ss type="))
                                 {
                                     string textEmoji = this.ParseEmoji(xDocument);
-                                    errorTable.Rows.Add(senderUsername, receiverPhone, textEmoji, dateTime);
+                                    chatTable.Rows.Add(senderUsername, receiverUsername, textEmoji, dateTime);
                                 }
-                                else if (canvasdata.Contains("<contacts"))
+                                else if (bodyXml.Contains("<contacts"))
                                 {
                                     string contactsString = this.ParseContacts(xDocument);
-                                    errorTable.Rows.Add(senderUsername, receiverPhone, contactsString, dateTime);
+                                    chatTable.Rows.Add(senderUsername, receiverUsername, contactsString, dateTime);
                                 }
-                                else if (canvasdata.Contains("<file"))
+                                else if (bodyXml.Contains("<file"))
                                 {
                                     Tuple<string, decimal, string> attachments = this.ParseFile(xDocument);
-                                    errorTable.Rows.Add(senderUsername, receiverPhone, attachments.Item1 + "," + attachments.Item2.ToString() + "," + attachments.Item3, dateTime);
+                                    chatTable.Rows.Add(senderUsername, receiverUsername, attachments.Item1 + "," + attachments.Item2.ToString() + "," + attachments.Item3, dateTime);
                                 }
-                                else if (canvasdata.Contains("<partlist"))
+                                else if (bodyXml.Contains("<partlist"))
                                 {
                                     Tuple<string, int> callDetails = this.ParseCall(xDocument);
-                                    errorTable.Rows.Add(senderUsername, receiverPhone, callDetails.Item1 + "," + callDetails.Item2.ToString(), dateTime);
+                                    chatTable.Rows.Add(senderUsername, receiverUsername, callDetails.Item1 + "," + callDetails.Item2.ToString(), dateTime);
                                 }
                             }
                             else
                             {
-                                if (canvasdata.Contains("<ss type="))
+                                if (bodyXml.Contains("<ss type="))
                                 {
-                                    string wrappedXmlString = "<root>" + canvasdata + "</root>";
+                                    string wrappedXmlString = "<root>" + bodyXml + "</root>";
                                     string parsedEmojis = this.ParseMultipleEmojis(wrappedXmlString);
-                                    errorTable.Rows.Add(senderUsername, receiverPhone, parsedEmojis, dateTime);
+                                    chatTable.Rows.Add(senderUsername, receiverUsername, parsedEmojis, dateTime);
                                 }
                                 else
                                 {
-                                    errorTable.Rows.Add(senderUsername, receiverPhone, canvasdata, dateTime);
+                                    chatTable.Rows.Add(senderUsername, receiverUsername, bodyXml, dateTime);
                                 }
                             }
                         }
-                        return errorTable;
+                        return chatTable;
                     }
                 }
 
