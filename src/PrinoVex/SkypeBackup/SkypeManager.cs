@@ -89,7 +89,7 @@ namespace PrinoVex.SkypeBackup
                             {
 
                             }
-                            DateTime dateTime = UnixTimeStampToDateTimeMilliseconds(reader.GetInt32(4));
+                            DateTime dateTime = UnixTimeStampToDateTime(reader.GetInt32(4));
                             string senderUsername = reader.GetString(2);
                             string receiverUsername = "";
                             try
@@ -232,10 +232,9 @@ namespace PrinoVex.SkypeBackup
             int duration = int.TryParse(xDoc.Descendants("part").FirstOrDefault()?.Element("duration")?.Value, out var parsedDuration) ? parsedDuration : 0;
             return new Tuple<string, int>(string.Join(", ", participant), duration);
         }
-        public DateTime UnixTimeStampToDateTimeMilliseconds(long unixTimeStampMilliseconds)
+        public DateTime UnixTimeStampToDateTime(long unixTimeStamp)
         {
             // Unix timestamp is seconds past epoch
-            long unixTimeStamp = unixTimeStampMilliseconds;
             DateTimeOffset dateTimeOffset = new DateTimeOffset(1970, 1, 1, 0, 0, 0, TimeSpan.Zero).AddSeconds(unixTimeStamp);
             TimeZoneInfo istZone = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
             return TimeZoneInfo.ConvertTime(dateTimeOffset.UtcDateTime, istZone);
@@ -275,8 +274,7 @@ namespace PrinoVex.SkypeBackup
                         while (reader.Read())
                         {
                             string callText = reader.GetString(2);
-                            long timestampMilliseconds = reader.GetInt32(3);
-                            DateTime dateTime = UnixTimeStampToDateTimeMilliseconds(timestampMilliseconds);
+                            DateTime dateTime = UnixTimeStampToDateTime(reader.GetInt32(3));
 
                             XDocument callXml = XDocument.Parse(callText);
                             // Extracting the 'from' and 'to' user IDs
