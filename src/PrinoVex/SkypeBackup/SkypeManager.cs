@@ -19,16 +19,15 @@ namespace PrinoVex.SkypeBackup
         public DataTable GetContacts()
         {
             DataTable dataTable = new DataTable();
-            string text = m_FilePath;
-            if (!File.Exists(text))
+            if (!File.Exists(m_FilePath))
             {
                 return null;
             }
-            if (Path.GetExtension(text).ToLowerInvariant() == ".json")
+            if (Path.GetExtension(m_FilePath).ToLowerInvariant() == ".json")
             {
                 return null;
             }
-            string connectionString = "Data Source=" + text + ";Version=3;";
+            string connectionString = "Data Source=" + m_FilePath + ";Version=3;";
             try
             {
                 using (SQLiteConnection conn = new SQLiteConnection(connectionString))
@@ -55,16 +54,15 @@ namespace PrinoVex.SkypeBackup
         public DataTable GetChat()
         {
             DataTable dataTable = new DataTable();
-            string text = m_FilePath;
-            if (!File.Exists(text))
+            if (!File.Exists(m_FilePath))
             {
                 return null;
             }
-            if (Path.GetExtension(text).ToLowerInvariant() == ".json")
+            if (Path.GetExtension(m_FilePath).ToLowerInvariant() == ".json")
             {
                 return null;
             }
-            string connectionString = "Data Source=" + text + ";Version=3;";
+            string connectionString = "Data Source=" + m_FilePath + ";Version=3;";
             string cmdText = "SELECT id,convo_id,from_dispname,dialog_partner,timestamp, body_xml FROM Messages WHERE body_xml IS NOT NULL ORDER BY timestamp DESC";
             DataTable chatTable = new DataTable();
             chatTable.Columns.Add("From", typeof(string));
@@ -246,16 +244,15 @@ namespace PrinoVex.SkypeBackup
             callLogs.Columns.Add("To", typeof(string));
             callLogs.Columns.Add("Duration", typeof(int));
             callLogs.Columns.Add("Timestamp", typeof(DateTime));
-            string text = m_FilePath;
-            if (!File.Exists(text))
+            if (!File.Exists(m_FilePath))
             {
                 return null;
             }
-            if (Path.GetExtension(text).ToLowerInvariant() == ".json")
+            if (Path.GetExtension(m_FilePath).ToLowerInvariant() == ".json")
             {
                 return null;
             }
-            string connectionString = "Data Source=" + text + ";Version=3;";
+            string connectionString = "Data Source=" + m_FilePath + ";Version=3;";
             string query = @"
                     SELECT convo_id, author, body_xml, timestamp
                      FROM Messages 
