@@ -12,7 +12,7 @@ namespace PrinoVex.SkypeBackup
 {
     static class Program
     {
-        static log4net.ILog m_objLogFile;
+        static ILog m_objLogFile;
         [STAThread]
         static void Main(string[] args)
         {
