@@ -53,7 +53,6 @@ namespace PrinoVex.SkypeBackup
         }
         public DataTable GetChat()
         {
-            DataTable dataTable = new DataTable();
             if (!File.Exists(m_FilePath))
             {
                 return null;
